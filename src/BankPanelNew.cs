@@ -7,21 +7,25 @@ using UnityEngine;
 public class BankPanelNew : MonoBehaviour
 {
 	int offsersSelector = 0;
+	public UIButton closeButton;
 	public BankViewv2[] mBankViews;
 	
 	Vector3 mLocalStockBankViewPosition = new Vector3(-118.7f, 165f, -0.2f);
 	
 	void OnEnable () 
 	{
+		this.closeButton.SetValueChangedDelegate (new EZValueChangedDelegate (this.OnCloseButton));
 		SetupBank ();
 		SetupStockView ();
 	}
 
-	/// <summary>
-	/// Intentionally empty; the views in mBankViews are never filled here.
-	/// </summary>
 	public void SetupBank () 
 	{
+		this.mBankViews[0].SetupView (Singleton<DBGameInfoController>.GetSingleton().getBankItem("silver10000"));
+		this.mBankViews[1].SetupView (Singleton<DBGameInfoController>.GetSingleton().getBankItem("gold_35"));
+		this.mBankViews[2].SetupView (Singleton<DBGameInfoController>.GetSingleton().getBankItem("gold_80"));
+		this.mBankViews[3].SetupView (Singleton<DBGameInfoController>.GetSingleton().getBankItem("gold_500"));
+		this.mBankViews[4].SetupView (Singleton<DBGameInfoController>.GetSingleton().getBankItem("gold_1200"));
 	}
 	
 	void SetupStockView ()
@@ -43,16 +47,13 @@ public class BankPanelNew : MonoBehaviour
 				
 				// The HD position is exactly double the SD one (-118.7*2, 165*2), matching the 2x
 				// scale.
-				mLocalStockBankViewPosition = new Vector3(-236.7f, 330f, -0.2f);
+				mLocalStockBankViewPosition = new Vector3(-237.4f, 330f, -0.2f);
 			}
 			
 			go.transform.localPosition = this.mLocalStockBankViewPosition;
 		}
 	}
 
-	/// <summary>
-	/// Not bound to any button in this class.
-	/// </summary>
 	void OnCloseButton (IUIObject obj) 
 	{
 		if (!Utility.ExistModalDialog) 

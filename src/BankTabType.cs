@@ -1,0 +1,5 @@
+public enum BankTabType
+{
+	GoldTab,
+	SilverTab
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BonusStockView : MonoBehaviour
+{
+	public SpriteText bonusText;
+
+	public void initWithOffer(Offer pOffer)
+	{
+		bonusText.Text = "+" + pOffer.bonusPercent + "%";
+	}
+}

@@ -1,0 +1,7 @@
+public class Game
+{
+	public static MonetaryManager getMonetaryManager()
+	{
+		return GS.Player.getMonetaryManager();
+	}
+}

@@ -1,0 +1,4 @@
+public interface IDataView<T>
+{
+	void Init(T data);
+}

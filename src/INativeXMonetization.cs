@@ -1,0 +1,4 @@
+public interface INativeXMonetization
+{
+	void addMoneyNativeX(int gold);
+}

@@ -1,0 +1,4 @@
+public interface ISuperSonicMonetization
+{
+	void addMoneySuperSonic(int gold);
+}

@@ -1,0 +1,5 @@
+public enum TutorialStages
+{
+	NONE,
+	SHOW_TUTORIAL13_WINDOW
+}
