@@ -231,7 +231,7 @@ public class DBGameInfoController : Singleton<DBGameInfoController>
 								string pid = node3.Attributes["product_id"].Value;
 								InventoryObjectInfo.ConsumableMoneyType type = getMoneyTypeFromString (node3.Attributes["product_type"].Value);
 								int count = int.Parse (node3.Attributes["count"].Value);
-								float price = float.Parse (node3.Attributes["price"].Value);
+								float price = float.Parse (node3.Attributes["price"].Value, System.Globalization.CultureInfo.InvariantCulture);
 								bool isStock = getBoolFromInt (int.Parse (node3.Attributes["is_stock"].Value));
 								
 								BankProduct proBank = new BankProduct (pid, type, count, price, isStock);

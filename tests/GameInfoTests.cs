@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -24,6 +25,25 @@ public class GameInfoTests
 		Assert.Equal(1, told);
 		Assert.Equal(new[] { "silver50000 50000 4.99 Money1", "gold_3000 3000 49.99 Money2", "crystal_10 10 0.99 Money1" },
 			info.getBankProducts().Skip(before).Select(p => $"{p.getProductId()} {p.getCount()} {p.getPrice():F2} {p.getProductType()}"));
+	}
+
+	[Fact]
+	public void ADotPriceReadsUnderACommaLocale()
+	{
+		Application.platform = RuntimePlatform.LinuxPlayer;
+		int before = info.getBankProducts().Count;
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+		try
+		{
+			info.RequestGameInfo();
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
+		Assert.Equal(1, told);
+		Assert.Equal(new[] { 4.99, 49.99, 0.99 }, info.getBankProducts().Skip(before).Select(p => System.Math.Round(p.getPrice(), 2)));
 	}
 
 	[Fact]
