@@ -192,10 +192,10 @@ public class BankViewv2 : MonoBehaviour
         switch (mMoneyType)
         {
             case InventoryObjectInfo.ConsumableMoneyType.Money1:
-                Utility.LoadPrefabIdNeeded(ref g, "Items/SilverCoins");
+                U.LoadPrefabIfNeeded(ref g, "Items/SilverCoins");
                 break;
             case InventoryObjectInfo.ConsumableMoneyType.Money2:
-                Utility.LoadPrefabIdNeeded(ref g, "Items/GoldCoins");
+                U.LoadPrefabIfNeeded(ref g, "Items/GoldCoins");
                 break;
         }
         if (g)

@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 public class Utility
 {
@@ -9,10 +8,5 @@ public class Utility
 	public static bool StringEqualsAny(string value, params string[] candidates)
 	{
 		return Array.IndexOf(candidates, value) >= 0;
-	}
-
-	public static void LoadPrefabIdNeeded(ref GameObject prefab, string path)
-	{
-		U.LoadPrefabIfNeeded(ref prefab, path);
 	}
 }
