@@ -19,7 +19,7 @@ public class BankController : Singleton<BankController>
 	{
 		GameObject go = PrefabsHolder.getDarkTexturePrefab ();
 		
-		if ((bool) go) 
+		if (go) 
 		{
 			this.darkTexture = (GameObject)Instantiate (go);
 			this.darkTexture.transform.parent = pnl.transform;			
@@ -29,7 +29,7 @@ public class BankController : Singleton<BankController>
 	
 	void destroyDarkTexture ()
 	{
-		if ((bool) this.darkTexture) 
+		if (this.darkTexture) 
 		{
 			Destroy (this.darkTexture);
 			this.darkTexture = null;
@@ -79,7 +79,7 @@ public class BankController : Singleton<BankController>
 			}
 			else
 			{
-				if((bool) Singleton<SearchRoomTimer>.GetSingleton(false))
+				if(Singleton<SearchRoomTimer>.GetSingleton(false))
 				{
 					Singleton<SearchRoomTimer>.GetSingleton(false).DisableTimer();
 				}
@@ -108,7 +108,7 @@ public class BankController : Singleton<BankController>
 		{
 			if (bankPanelInst) 
 			{
-				if((bool) Singleton<SearchRoomTimer>.GetSingleton(false))
+				if(Singleton<SearchRoomTimer>.GetSingleton(false))
 				{
 					Singleton<SearchRoomTimer>.GetSingleton(false).EnableTimer();
 				}
@@ -130,7 +130,7 @@ public class BankController : Singleton<BankController>
 			}
 			else
 			{
-				if((bool) Singleton<SearchRoomTimer>.GetSingleton(false))
+				if(Singleton<SearchRoomTimer>.GetSingleton(false))
 				{
 					Singleton<SearchRoomTimer>.GetSingleton(false).EnableTimer();
 				}

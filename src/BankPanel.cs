@@ -35,7 +35,7 @@ public class BankPanel : MonoBehaviour, INativeXMonetization, ISuperSonicMonetiz
 		this.GetComponent <PlayerSilverChangedHandler>()
 			.RegisterAction(delegate(int os, int ns , int sa) {playerSilverCount.Text = ns.ToString();});
 		this.GetComponent <PlayerGoldChangedHandler>()
-			.RegisterAction(delegate(int og, int ng , int ag) {playerGoldCount.Text = ((int)ng).ToString();});
+			.RegisterAction(delegate(int og, int ng , int ag) {playerGoldCount.Text = ng.ToString();});
 		
 		SetupStockView ();
 		

@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class MoreGamesController : MonoBehaviour {
 	void Start () {
-		this.GetComponent<UIButton>().SetValueChangedDelegate((EZValueChangedDelegate) (btn => Application.OpenURL(UrlPath.get_more_games_path())));
+		this.GetComponent<UIButton>().SetValueChangedDelegate(btn => Application.OpenURL(UrlPath.get_more_games_path()));
 	}
 }
