@@ -42,8 +42,7 @@ public class BankPanelNew : MonoBehaviour
 			
 			if(DeviceManager.isScreenHD())
 			{
-				Vector3 scale = new Vector3(2,2,2);
-				go.transform.localScale = scale;
+				go.transform.localScale = Vector3.one * 2f;
 				
 				// The HD position is exactly double the SD one (-118.7*2, 165*2), matching the 2x
 				// scale.

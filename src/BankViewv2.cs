@@ -131,11 +131,10 @@ public class BankViewv2 : MonoBehaviour
             {
                 if (Singleton<BankStockController>.GetSingleton().GetActiveStockType() == BankStockController.StockType.Discount)
             		{
-                    Vector3 pos = LOCAL_POSITION_OF_STOCK_RED_FRAME;
                     GameObject g = Resources.Load("StockProductFrame", typeof(GameObject)) as GameObject;
             		    mStockFrameInstance = Instantiate(g) as GameObject;
                     mStockFrameInstance.transform.parent = this.transform;
-                    mStockFrameInstance.transform.localPosition = pos;
+                    mStockFrameInstance.transform.localPosition = LOCAL_POSITION_OF_STOCK_RED_FRAME;
             		
             		if (DeviceManager.isScreenHD())
             		{

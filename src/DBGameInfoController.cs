@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
@@ -32,10 +31,6 @@ public class DBGameInfoController : Singleton<DBGameInfoController>
 	private List<IStoreItem> mSaleProducts;
 
 	public List<VirtualCurrency> VirtualCurrencies;  
-	
-    public DBGameInfoController() 
-    {
-    }
 	
 	//
 	// server info 
@@ -217,10 +212,8 @@ public class DBGameInfoController : Singleton<DBGameInfoController>
 					else if (node2.Name == "bank_products") 
 					{
 						
-						// Filled nowhere; parsed products go straight into mBankProducts, so a
-						// repeated request appends duplicates.
-						List<IStoreItem> forAdd=new List<IStoreItem>();
-						
+						// Parsed products go straight into mBankProducts, so a repeated request
+						// appends duplicates.
 						foreach (XmlNode node3 in node2.ChildNodes) 
 						{
 							if (node3.Name == "bank_product") 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Runtime.CompilerServices;
 using Soomla.Store;
 
 	public class StoreController : MonoBehaviour 
