@@ -103,11 +103,11 @@ public class DBGameInfoController : Singleton<DBGameInfoController>
 			return null;
 		}
 		
-		foreach (IStoreItem cond in mBankProducts)
+		foreach (IStoreItem pr in mBankProducts)
 		{
-			if (cond.getProductName () == name)
+			if (pr.getProductName () == name)
 			{
-				return cond;
+				return pr;
 			}
 		}
 		
